@@ -1,0 +1,5 @@
+namespace System.Runtime.CompilerServices
+{
+    // Lets netstandard2.0 compile the records' init-only properties.
+    class IsExternalInit { }
+}
