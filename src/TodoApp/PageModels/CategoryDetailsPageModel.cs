@@ -14,7 +14,7 @@ namespace TodoApp.PageModels
         DateFilter filter;
         public Category Category { get; private set; }
         public TodoItem[] Tasks => Service.GetTasks(Category, filter).ToArray();
-        public bool TasksUnavailable => Tasks.Length == 0;
+        public bool TasksUnavailable => !Service.GetTasks(Category, filter).Any();
         public string NoItemsImageName => "no_tasks.png";
 
         // A tap on a task opens it in the editor and clears the selection.
