@@ -22,6 +22,15 @@ namespace TodoApp.Pages
             MessagingCenter.Subscribe<TaskEditorPageModel>(this, TaskEditorPageModel.ClosePopup_SelectRecurrence_Action, _ => popup.IsOpen = false);
         }
 
+        // A popped page is gone for good: it stops listening to the task editors.
+        protected override void OnParentSet()
+        {
+            base.OnParentSet();
+            if (Parent == null)
+                foreach (string message in new[] { TaskEditorPageModel.OpenPopup_SelectAlert_Action, TaskEditorPageModel.OpenPopup_SelectRecurrence_Action, TaskEditorPageModel.ClosePopup_SelectAlert_Action, TaskEditorPageModel.ClosePopup_SelectRecurrence_Action })
+                    MessagingCenter.Unsubscribe<TaskEditorPageModel>(this, message);
+        }
+
         private void OnSelectAlert(TaskEditorPageModel sender)
         {
             // The picker takes 90% of page width and 80% of height, capped at 300 by 400; a
